@@ -26,7 +26,7 @@ public class fruitLeavesCutting : MonoBehaviour {
 		GameManager.Instance.detectingFlag = false;
 		// The camera aspect is fixed at 3:2, so the scene layout stays the same on any screen.
 		Camera.main.aspect=1.50f;
-		TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.Bottom);
+		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.Bottom);
 		// In Start every control except the train button is disabled. The player has to start the
 		// conveyor first.
 		GameObject.Find ("fruitClippingArrow").GetComponent<tk2dButton> ().enabled = false;

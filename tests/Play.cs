@@ -1,0 +1,54 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The stand-in's scene and GameManager are one static world: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Sets up and plays scenes through the stand-in's host, as the game joins its scripts.</summary>
+static class Play
+{
+	/// <summary>An empty scene and a fresh GameManager, as when the game starts.</summary>
+	public static void NewGame()
+	{
+		Host.EmptyScene();
+		typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		LoadingScene.SceneNumber = -1;
+	}
+
+	/// <summary>A new game whose product and three flowers were chosen, as the two choice scenes leave GameManager.</summary>
+	public static void Chosen(string selection, params int[] flowers)
+	{
+		NewGame();
+		GameManager.Instance.selection = selection;
+		GameManager.Instance.flowerSelection = flowers;
+	}
+
+	public static SpriteRenderer Sprite(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>(); }
+
+	public static bool ButtonOn(string name)
+	{
+		tk2dButton button = GameObject.Find(name).GetComponent<tk2dButton>();
+		return button != null && button.enabled;
+	}
+
+	/// <summary>A tap that must reach its handler.</summary>
+	public static void Tap(string button, string target, string message, object value = null)
+	{
+		Assert.True(Host.Press(button, target, message, value), button + " is locked");
+	}
+
+	public static void Drop(string dragged, string target)
+	{
+		Assert.True(Host.Drop(dragged, target), dragged + " can't be dragged");
+	}
+
+	/// <summary>The scene's next-scene button: after 0.3 s "LoadingScene" is loaded with SceneNumber set.</summary>
+	public static void NextScene(string button, string target, int number)
+	{
+		Tap(button, target, "showNextScene");
+		Host.Run(0.4f);
+		Assert.Equal("LoadingScene", Host.LoadedLevel);
+		Assert.Equal(number, LoadingScene.SceneNumber);
+	}
+}
