@@ -144,7 +144,8 @@ public class stampingScript : MonoBehaviour
         iTween.MoveTo (GameObject.Find ("detectingHand"), iTween.Hash ("x", 3.96f, "y", -1.32f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
     }
     /// <summary>
-    /// Machine press for one package. temp counts presses, 1 to 3, and picks which stamp to reveal.
+    /// Machine press for one package. temp counts presses, 1 to 3, and picks which stamp to reveal:
+    /// "stamp1".."stamp3" for a bouquet, the doubled "stamp11".."stamp33" for garlands.
     /// </summary>
     IEnumerator machineOnBtn()
     {
@@ -164,15 +165,15 @@ public class stampingScript : MonoBehaviour
         {
             // Raising the sorting order reveals the stamp; it is already in the scene behind the
             // package.
-            GameObject.Find("stamp1").GetComponent<SpriteRenderer>().sortingOrder = 20;
+            GameObject.Find(GameManager.Instance.selection == "bouquet" ? "stamp1" : "stamp11").GetComponent<SpriteRenderer>().sortingOrder = 20;
         }
         if (temp == 2)
         {
-            GameObject.Find("stamp2").GetComponent<SpriteRenderer>().sortingOrder = 20;
+            GameObject.Find(GameManager.Instance.selection == "bouquet" ? "stamp2" : "stamp22").GetComponent<SpriteRenderer>().sortingOrder = 20;
         }
         if (temp == 3)
         {
-            GameObject.Find("stamp3").GetComponent<SpriteRenderer>().sortingOrder = 20;
+            GameObject.Find(GameManager.Instance.selection == "bouquet" ? "stamp3" : "stamp33").GetComponent<SpriteRenderer>().sortingOrder = 20;
         }
         yield return new WaitForSeconds (1.5f);
         iTween.MoveTo (GameObject.Find ("shower"), iTween.Hash ("y", 5.29f, "time", 2f, "easetype", iTween.EaseType.linear, "islocal", true));

@@ -38,6 +38,16 @@ static class Play
 		Assert.True(Host.Press(button, target, message, value), button + " is locked");
 	}
 
+	/// <summary>One turn of a conveyor scene: run the belt, stop it, then press the scene's machine.</summary>
+	public static void Belt(string scene, float runWait, string machineButton, string message, float machineWait, object value = null)
+	{
+		Tap("trainOnBtn", scene, "playButton");
+		Host.Run(runWait);
+		Tap("trainCloseBtn", scene, "offButton");
+		Tap(machineButton, scene, message, value);
+		Host.Run(machineWait);
+	}
+
 	public static void Drop(string dragged, string target)
 	{
 		Assert.True(Host.Drop(dragged, target), dragged + " can't be dragged");
