@@ -1,0 +1,92 @@
+using UnityEngine;
+using Xunit;
+
+public class DecorationTests
+{
+	/// <summary>Each flower in turn: run the belt, stop it, drop the flower that stop made draggable.</summary>
+	static void Flowers(int count, string target)
+	{
+		for (int i = 1; i <= count; i++)
+		{
+			Play.Tap("trainOnBtn", "scene", "playButton");
+			Host.Run(1.6f);
+			Play.Tap("trainCloseBtn", "scene", "offButton");
+			Play.Drop("apple" + i, target);
+		}
+		Host.Run(4.1f);
+	}
+
+	[Fact]
+	public void TwoPinnedBouquetsUnlockTheArrowToTen()
+	{
+		Play.Chosen("bouquet", 4, 8, 6);
+		Host.Place<bouquetDecorationScript>("scene");
+		Host.Place<bouquetCollider>("bouquet");
+		Host.Run(0.02f);
+		Assert.Equal("flower4", Play.Sprite("apple4").sprite.name);
+		for (int round = 1; round <= 2; round++)
+		{
+			Assert.False(Play.ButtonOn("fruitWashingArrow"));
+			Flowers(4, "bouquet");
+			Play.Tap("machineOnBtn", "bouquet", "machineOnBtn");
+			Host.Run(11.5f);
+		}
+		Assert.Equal(2, GameManager.Instance.bouquetCount);
+		Assert.True(Play.Sprite("pin4").enabled);
+		Assert.True(Play.ButtonOn("fruitWashingArrow"));
+		Play.NextScene("fruitWashingArrow", "scene", 10);
+	}
+
+	[Fact]
+	public void TwoPinnedGarlandsUnlockTheArrowToTen()
+	{
+		Play.Chosen("mala", 4, 8, 6);
+		Host.Place<malaDecorationScript>("scene");
+		Host.Place<malaCollider>("mala");
+		Host.Run(0.02f);
+		Assert.Equal("flower6", Play.Sprite("apple6").sprite.name);
+		for (int round = 1; round <= 2; round++)
+		{
+			Assert.False(Play.ButtonOn("fruitWashingArrow"));
+			Flowers(6, "mala");
+			Play.Tap("machineOnBtn", "mala", "machineOnBtn");
+			Host.Run(11.5f);
+		}
+		Assert.Equal(2, GameManager.Instance.bouquetCount);
+		Assert.True(Play.ButtonOn("fruitWashingArrow"));
+		Play.NextScene("fruitWashingArrow", "scene", 10);
+	}
+
+	[Fact]
+	public void ThreeFruitInTheShapeMachineFinishTheGarlandAndTheCameraPansToEachEnd()
+	{
+		Play.Chosen("circleMala", 4, 8, 6);
+		Host.Place<shapesMakingScript>("scene");
+		Host.Place<shapesMachineCollider>("upperLayer");
+		Host.Run(9.1f);
+		Play.Tap("machineOnBtn", "scene", "machineBtn");
+		for (int i = 1; i <= 3; i++)
+		{
+			Play.Tap("trainOnBtn", "scene", "playButton");
+			Host.Run(1.6f);
+			Play.Tap("trainCloseBtn", "scene", "offButton");
+			Play.Drop("apple" + i, "upperLayer");
+			Host.Run(1.1f);
+		}
+		Assert.Equal(0, GameManager.Instance.itemsCount);
+		Host.Run(6.1f);
+		Assert.Equal(8.98f, GameObject.Find("circleMala2").transform.localPosition.x, 3);
+		Assert.True(Play.ButtonOn("fruitWashingArrow"));
+
+		Play.Tap("farwordBtn", "scene", "moveNext");
+		Host.Run(3f);
+		Assert.Equal(8.79f, GameObject.Find("tk2dCamera").transform.position.x, 3);
+		Assert.False(Play.ButtonOn("farwordBtn"));
+		Play.Tap("backBtn", "scene", "moveBack");
+		Host.Run(3f);
+		Assert.Equal(0f, GameObject.Find("tk2dCamera").transform.position.x, 3);
+		Assert.False(Play.ButtonOn("backBtn"));
+		Assert.True(Play.ButtonOn("farwordBtn"));
+		Play.NextScene("fruitWashingArrow", "scene", 9);
+	}
+}
