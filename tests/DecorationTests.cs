@@ -16,6 +16,22 @@ public class DecorationTests
 		Host.Run(4.1f);
 	}
 
+	/// <summary>Two rounds of the flowers dropped on the hanging item, each pinned by its machine.</summary>
+	static void TwoPinnedItems(int flowers, string item)
+	{
+		for (int round = 1; round <= 2; round++)
+		{
+			Assert.False(Play.ButtonOn("fruitWashingArrow"));
+			Flowers(flowers, item);
+			Play.Tap("machineOnBtn", item, "machineOnBtn");
+			Host.Run(11.5f);
+		}
+		Assert.Equal(2, GameManager.Instance.bouquetCount);
+		Assert.True(Play.Sprite("pin4").enabled);
+		Assert.True(Play.ButtonOn("fruitWashingArrow"));
+		Play.NextScene("fruitWashingArrow", "scene", 10);
+	}
+
 	[Fact]
 	public void TwoPinnedBouquetsUnlockTheArrowToTen()
 	{
@@ -24,17 +40,7 @@ public class DecorationTests
 		Host.Place<bouquetCollider>("bouquet");
 		Host.Run(0.02f);
 		Assert.Equal("flower4", Play.Sprite("apple4").sprite.name);
-		for (int round = 1; round <= 2; round++)
-		{
-			Assert.False(Play.ButtonOn("fruitWashingArrow"));
-			Flowers(4, "bouquet");
-			Play.Tap("machineOnBtn", "bouquet", "machineOnBtn");
-			Host.Run(11.5f);
-		}
-		Assert.Equal(2, GameManager.Instance.bouquetCount);
-		Assert.True(Play.Sprite("pin4").enabled);
-		Assert.True(Play.ButtonOn("fruitWashingArrow"));
-		Play.NextScene("fruitWashingArrow", "scene", 10);
+		TwoPinnedItems(4, "bouquet");
 	}
 
 	[Fact]
@@ -45,16 +51,7 @@ public class DecorationTests
 		Host.Place<malaCollider>("mala");
 		Host.Run(0.02f);
 		Assert.Equal("flower6", Play.Sprite("apple6").sprite.name);
-		for (int round = 1; round <= 2; round++)
-		{
-			Assert.False(Play.ButtonOn("fruitWashingArrow"));
-			Flowers(6, "mala");
-			Play.Tap("machineOnBtn", "mala", "machineOnBtn");
-			Host.Run(11.5f);
-		}
-		Assert.Equal(2, GameManager.Instance.bouquetCount);
-		Assert.True(Play.ButtonOn("fruitWashingArrow"));
-		Play.NextScene("fruitWashingArrow", "scene", 10);
+		TwoPinnedItems(6, "mala");
 	}
 
 	[Fact]

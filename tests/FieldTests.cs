@@ -105,9 +105,10 @@ public class FieldTests
 		Host.Run(2.6f);
 		Tool("seedPacket", "addSeeds", 3, 4.1f);
 		Tool("mudClosingMachine", "closeDigging", 3, 5.6f);
+		Assert.Equal(3.89f, GameObject.Find("waterTank").transform.localPosition.x, 3);
 		Tool("waterTank", "waterTank", 2, 5.6f);
-		Tool("waterTank", "waterTank", 1, 48f);
-		Assert.True(Play.Sprite("insect33").enabled);
+		Tool("waterTank", "waterTank", 1, 48.6f);
+		Assert.Equal(-4.07f, GameObject.Find("insectSpray").transform.localPosition.x, 3);
 		Tool("insectSpray", "insectSpray", 3, 4.1f);
 		Assert.Equal(-2.58f, GameObject.Find("flowerBasket").transform.localPosition.x, 3);
 		Assert.Equal(-3.6f, GameObject.Find("cuttingFlowerSezer").transform.localPosition.x, 3);

@@ -12,6 +12,7 @@ public class TractorTests
 		Host.Place<collectingGarbageScript>("tractorScene");
 		Host.Place<basketLoadingScript>("tractor");
 		Host.Run(0.02f);
+		Assert.False(Host.Press("tractorFarwordBtn", "tractorScene", "farwordMovement"));
 		Play.Tap("frontTrail", "tractorScene", "openBtn");
 		Host.Run(1.3f);
 		for (int i = 1; i <= 3; i++) Play.Drop("loadedBasket" + i, "tractor");
@@ -36,6 +37,12 @@ public class TractorTests
 		Assert.Equal(-36.7f, BgX(), 3);
 		Assert.True(Play.ButtonOn("nextBtn"));
 		Assert.False(Play.ButtonOn("tractorFarwordBtn"));
+
+		Play.Tap("tractorReverseBtn", "tractorScene", "reverseMovement");
+		Host.Run(9.6f);
+		Assert.Equal(-8.15f, BgX(), 3);
+		Assert.False(Play.ButtonOn("tractorReverseBtn"));
+		Assert.True(Play.ButtonOn("tractorFarwordBtn"));
 		Play.NextScene("nextBtn", "tractorScene", 11);
 	}
 }
