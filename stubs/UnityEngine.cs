@@ -57,7 +57,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform;
 
-		public GameObject(string name)
+		internal GameObject(string name)
 		{
 			this.name = name;
 			transform = AddComponent<Transform>();
