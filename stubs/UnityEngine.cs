@@ -86,17 +86,15 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : class { return components.OfType<T>().FirstOrDefault(); }
 
-		public T AddComponent<T>() where T : Component, new()
-		{
-			foreach (RequireComponent need in typeof(T).GetCustomAttributes<RequireComponent>())
-				if (!components.Any(c => need.type.IsInstanceOfType(c)))
-					AddComponent(need.type);
-			return (T)AddComponent(typeof(T));
-		}
+		public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
 
-		/// <summary>setup runs before Awake, as a scene file's values are in place before it.</summary>
+		/// <summary>Adds what the type's RequireComponent names first, as Unity does. setup runs before
+		/// Awake, as a scene file's values are in place before it.</summary>
 		internal Component AddComponent(Type type, Action<Component> setup = null)
 		{
+			foreach (RequireComponent need in type.GetCustomAttributes<RequireComponent>())
+				if (!components.Any(c => need.type.IsInstanceOfType(c)))
+					AddComponent(need.type);
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
