@@ -3,17 +3,16 @@ using Xunit;
 
 public class DecorationTests
 {
-	/// <summary>Each flower in turn: run the belt, stop it, drop the flower that stop made draggable.</summary>
-	static void Flowers(int count, string target)
+	/// <summary>Each flower in turn: run the belt, stop it, drop the flower that stop made draggable,
+	/// and wait until the belt can run again.</summary>
+	static void Flowers(int count, string target, float dropWait)
 	{
 		for (int i = 1; i <= count; i++)
 		{
-			Play.Tap("trainOnBtn", "scene", "playButton");
-			Host.Run(1.6f);
-			Play.Tap("trainCloseBtn", "scene", "offButton");
+			Play.RunAndStop("scene", 1.6f);
 			Play.Drop("apple" + i, target);
+			Host.Run(dropWait);
 		}
-		Host.Run(4.1f);
 	}
 
 	/// <summary>Two rounds of the flowers dropped on the hanging item, each pinned by its machine.</summary>
@@ -22,7 +21,8 @@ public class DecorationTests
 		for (int round = 1; round <= 2; round++)
 		{
 			Assert.False(Play.ButtonOn("fruitWashingArrow"));
-			Flowers(flowers, item);
+			Flowers(flowers, item, 0);
+			Host.Run(4.1f);
 			Play.Tap("machineOnBtn", item, "machineOnBtn");
 			Host.Run(11.5f);
 		}
@@ -62,14 +62,7 @@ public class DecorationTests
 		Host.Place<shapesMachineCollider>("upperLayer");
 		Host.Run(9.1f);
 		Play.Tap("machineOnBtn", "scene", "machineBtn");
-		for (int i = 1; i <= 3; i++)
-		{
-			Play.Tap("trainOnBtn", "scene", "playButton");
-			Host.Run(1.6f);
-			Play.Tap("trainCloseBtn", "scene", "offButton");
-			Play.Drop("apple" + i, "upperLayer");
-			Host.Run(1.1f);
-		}
+		Flowers(3, "upperLayer", 1.1f);
 		Assert.Equal(0, GameManager.Instance.itemsCount);
 		Host.Run(6.1f);
 		Assert.Equal(8.98f, GameObject.Find("circleMala2").transform.localPosition.x, 3);

@@ -38,12 +38,18 @@ static class Play
 		Assert.True(Host.Press(button, target, message, value), button + " is locked");
 	}
 
-	/// <summary>One turn of a conveyor scene: run the belt, stop it, then press the scene's machine.</summary>
-	public static void Belt(string scene, float runWait, string machineButton, string message, float machineWait, object value = null)
+	/// <summary>Runs a conveyor scene's belt, waits for it to arrive, and stops it.</summary>
+	public static void RunAndStop(string scene, float runWait)
 	{
 		Tap("trainOnBtn", scene, "playButton");
 		Host.Run(runWait);
 		Tap("trainCloseBtn", scene, "offButton");
+	}
+
+	/// <summary>One turn of a conveyor scene: run the belt, stop it, then press the scene's machine.</summary>
+	public static void Belt(string scene, float runWait, string machineButton, string message, float machineWait, object value = null)
+	{
+		RunAndStop(scene, runWait);
 		Tap(machineButton, scene, message, value);
 		Host.Run(machineWait);
 	}
