@@ -100,7 +100,7 @@ public class fruitLeavesCutting : MonoBehaviour {
 			StartCoroutine (clipper1 ());
 			// clipperCount counts the clipper taps in one round. Each clipper disables its own
 			// button when its coroutine starts, so one round needs all three clippers. The third
-			// tap schedules the next round and resets the count.
+			// tap resets the count and, in the first round, schedules the second.
 			GameManager.Instance.clipperCount = GameManager.Instance.clipperCount + 1;
 			if(GameManager.Instance.clipperCount==3)
 			{
@@ -270,6 +270,8 @@ public class fruitLeavesCutting : MonoBehaviour {
 
 	IEnumerator showNextApples()
 	{
+		// After the second round's third tap there is no next round to prepare.
+		if (GameManager.Instance.clipperFlag) yield break;
 		yield return new WaitForSeconds(7.0f);
 		GameObject.Find ("trainOnBtn").GetComponent<tk2dButton> ().enabled =true;
 		// The hand returns near the train button to prompt the second round. Its position differs

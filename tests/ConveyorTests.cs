@@ -40,8 +40,10 @@ public class ConveyorTests
 		Play.Belt("scene", 3.7f, "clipperOnBtn1", "clipperButton", 0.02f, 1);
 		Play.Tap("clipperOnBtn2", "scene", "clipperButton", 2);
 		Play.Tap("clipperOnBtn3", "scene", "clipperButton", 3);
-		Host.Run(5.5f);
+		Host.Run(7.5f);
 		Assert.True(Play.ButtonOn("fruitClippingArrow"));
+		Assert.DoesNotContain(Host.Printed, line => line.Contains("Exception"));
+		Assert.Null(GameObject.Find("trainOnBtn").GetComponent<tk2dButton>());
 		Play.NextScene("fruitClippingArrow", "scene", 15);
 	}
 
