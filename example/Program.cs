@@ -36,7 +36,7 @@ static class Program
 	{
 		float seconds;
 		Match m = message.Match(step);
-		string[] pair = step.Split('=', '>', '+');
+		string[] pair = step.Split('=', '>', '+', '#');
 		if (float.TryParse(step, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
 			Host.Run(seconds);
 		else if (step.StartsWith("key:") && Enum.TryParse(step.Substring(4), out KeyCode key))
@@ -55,6 +55,8 @@ static class Program
 		{
 			if (!Host.Contact(pair[0], pair[1])) Console.WriteLine("a collider is missing or off: no contact");
 		}
+		else if (pair.Length == 2 && step.Contains('#'))
+			GameObject.Find(pair[0]).tag = pair[1];
 		else if (m.Success)
 		{
 			object value = m.Groups["value"].Success ? (object)int.Parse(m.Groups["value"].Value) : null;
