@@ -1,10 +1,5 @@
-#region
-
 using System.Collections;
 using UnityEngine;
-using Random = UnityEngine.Random;
-
-#endregion
 
 public class cleanerCollider : MonoBehaviour
 {

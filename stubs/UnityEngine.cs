@@ -26,9 +26,6 @@ namespace UnityEngine
 		public RequireComponent(Type type) { this.type = type; }
 	}
 
-	/// <summary>Only named by cleanerCollider's using alias.</summary>
-	public static class Random { }
-
 	public class Object
 	{
 		internal bool destroyed;
