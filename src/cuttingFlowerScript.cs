@@ -34,8 +34,8 @@ public class cuttingFlowerScript : MonoBehaviour
 
 				// The scissors lose drag and collider for the whole cut so they cannot touch a
 				// second flower mid-animation.
-				transform.gameObject.transform.GetComponent<Drag> ().enabled = false;
-				transform.gameObject.transform.GetComponent<BoxCollider> ().enabled = false;
+				transform.GetComponent<Drag> ().enabled = false;
+				transform.GetComponent<BoxCollider> ().enabled = false;
 
 
 				// The f13, f23 and f33 branches leave the flower's own collider on, so applyDrag
@@ -134,8 +134,8 @@ public class cuttingFlowerScript : MonoBehaviour
 
 					yield return new WaitForSeconds (1);
 
-					transform.gameObject.transform.GetComponent<Drag> ().enabled = true;
-					transform.gameObject.transform.GetComponent<BoxCollider> ().enabled = true;
+					transform.GetComponent<Drag> ().enabled = true;
+					transform.GetComponent<BoxCollider> ().enabled = true;
 
 				} else {
 
@@ -143,8 +143,8 @@ public class cuttingFlowerScript : MonoBehaviour
 
 					yield return new WaitForSeconds (1);
 
-					Destroy(transform.gameObject.transform.GetComponent<Drag> ());
-					Destroy(transform.gameObject.transform.GetComponent<BoxCollider> ());
+					Destroy(transform.GetComponent<Drag> ());
+					Destroy(transform.GetComponent<BoxCollider> ());
 
 					applyDrag ();
 				}
@@ -233,8 +233,8 @@ public class cuttingFlowerScript : MonoBehaviour
 
 		for (int i = 1; i <= 2; i++) {
 			for (int j = 1; j <= 3; j++) {
-				GameObject.Find ("f" + (j) + "" + (i)).gameObject.AddComponent<Drag> ();
-				GameObject.Find ("f" + (j) + "" + (i)).gameObject.GetComponent<BoxCollider> ().enabled = true;
+				GameObject.Find ("f" + (j) + "" + (i)).AddComponent<Drag> ();
+				GameObject.Find ("f" + (j) + "" + (i)).GetComponent<BoxCollider> ().enabled = true;
 			}
 		}
 

@@ -17,7 +17,7 @@ public class fillingBoxScript : MonoBehaviour {
 	/// As a coroutine, every trigger hit runs on its own and may pause midway.
 	/// </summary>
 	IEnumerator OnTriggerEnter(Collider col){
-		if (transform.gameObject.transform.name=="fillingBox") {
+		if (transform.name=="fillingBox") {
 			draggingSound.Play ();
 			GameObject.Find("fillingHand").GetComponent<SpriteRenderer>().sortingOrder = -1;
 			if(col.gameObject.name=="bouquet1" || col.gameObject.name=="mala1")
@@ -63,7 +63,7 @@ public class fillingBoxScript : MonoBehaviour {
 				iTween.ScaleTo(col.gameObject,iTween.Hash("x",0.3f,"y",0.35f,"speed",0.2f,"easetype",iTween.EaseType.linear,"islocal",true));
 			}
 		}
-		if(transform.gameObject.transform.name=="trali"){
+		if(transform.name=="trali"){
 
 		draggingSound.Play ();
 				if(col.gameObject.name=="closedBox")

@@ -17,7 +17,7 @@ public class malaCollider : MonoBehaviour {
     {
 		// Only the object named "mala" reacts, so this script can sit on other objects without
 		// catching flowers.
-		if(transform.gameObject.transform.name == "mala"){
+		if(transform.name == "mala"){
 		if (col.gameObject.name == "apple1" ||
 			col.gameObject.name == "apple2" ||
 			col.gameObject.name == "apple3" ||

@@ -17,7 +17,7 @@ public class shapesMachineCollider : MonoBehaviour {
 	IEnumerator OnTriggerEnter(Collider col){
 		// Only the object named "upperLayer" reacts; other layers using this script ignore every
 		// collider.
-		if(transform.gameObject.transform.name == "upperLayer"){
+		if(transform.name == "upperLayer"){
 			if(col.gameObject.name == "apple1" || col.gameObject.name == "apple2" || col.gameObject.name == "apple3"){
 				GameObject.Find("Gud").GetComponent<ParticleSystem>().Play();
 				GameManager.Instance.itemsCount++;

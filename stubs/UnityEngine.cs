@@ -61,8 +61,6 @@ namespace UnityEngine
 			Runtime.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		/// <summary>The object of that name; the first time a name is asked for, a blank one.</summary>
 		public static GameObject Find(string name)
 		{
