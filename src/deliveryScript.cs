@@ -102,7 +102,7 @@ public class deliveryScript : MonoBehaviour {
 				for(var i=1;i<=6;i++) {
 
 						// The pattern i,i,j,j gives names such as "apple1111" through "apple6633".
-						// The loop at 108 uses i,i,j, giving "apple111" through "apple664".
+						// The two loops below use i,i,j, giving "apple111" through "apple664".
 						GameObject.Find ("apple" + i + i + j+j).GetComponent<SpriteRenderer>().enabled = true;
 
 					GameObject.Find ("apple" + i + i + j+j).GetComponent<SpriteRenderer>().sprite = flowers_arr
