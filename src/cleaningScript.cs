@@ -30,7 +30,7 @@ public class cleaningScript : MonoBehaviour
 			{
 				// flowerSelection holds one-based values, so a value of 1 picks flowers_arr[0]; a
 				// value of 0 or above the array length throws here and stops Start.
-				GameObject.Find("f" + (i) + (j)).GetComponent<SpriteRenderer>().sprite = flowers_arr[GameManager.Instance.flowerSelection[index]-1];
+				GameObject.Find("f" + i + j).GetComponent<SpriteRenderer>().sprite = flowers_arr[GameManager.Instance.flowerSelection[index]-1];
 			}
 
 			index++;

@@ -233,8 +233,8 @@ public class cuttingFlowerScript : MonoBehaviour
 
 		for (int i = 1; i <= 2; i++) {
 			for (int j = 1; j <= 3; j++) {
-				GameObject.Find ("f" + (j) + "" + (i)).AddComponent<Drag> ();
-				GameObject.Find ("f" + (j) + "" + (i)).GetComponent<BoxCollider> ().enabled = true;
+				GameObject.Find ("f" + j + "" + i).AddComponent<Drag> ();
+				GameObject.Find ("f" + j + "" + i).GetComponent<BoxCollider> ().enabled = true;
 			}
 		}
 

@@ -18,7 +18,7 @@ public class deliveryShopScript : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider col) {
 
-		if (transform.name == ("shop")) {
+		if (transform.name == "shop") {
 						if (GameManager.Instance.selection == "bouquet") {
 								// The drag sound plays on any contact, including non-item
 								// colliders. Only the six named items count toward the total.

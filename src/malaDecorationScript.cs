@@ -39,7 +39,7 @@ public class malaDecorationScript : MonoBehaviour
         GameObject.Find("bolts").GetComponent<Animator>().enabled = false;
         GameObject.Find("fruitWashingArrow").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("trainCloseBtn").GetComponent<tk2dButton>().enabled = false;
-        iTween.MoveTo(GameObject.Find("hanger"), iTween.Hash("y", (4.12f), "time", 2, "easetype", iTween.EaseType.linear, "islocal", true));
+        iTween.MoveTo(GameObject.Find("hanger"), iTween.Hash("y", 4.12f, "time", 2, "easetype", iTween.EaseType.linear, "islocal", true));
     }
     /// <summary>
     /// Steps the conveyor to the stop for the current flower, about 3.7 units further each time,
@@ -56,26 +56,26 @@ public class malaDecorationScript : MonoBehaviour
         GameObject.Find("trainOnBtn").GetComponent<SpriteRenderer>().sortingOrder = -1;
         GameObject.Find("trainCloseBtn").GetComponent<SpriteRenderer>().sortingOrder = 12;
         if (iteration == 1) {
-            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", (5.76f), "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
+            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", 5.76f, "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
         }
         if (iteration == 2) {
-            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", (9.33f), "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
+            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", 9.33f, "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
         }
         if (iteration == 3)
         {
-            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", (13.03f), "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
+            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", 13.03f, "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
         }
         if (iteration == 4)
         {
-            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", (16.8f), "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
+            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", 16.8f, "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
         }
         if (iteration == 5)
         {
-            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", (20.72f), "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
+            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", 20.72f, "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
         }
         if (iteration == 6)
         {
-            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", (24.64f), "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
+            iTween.MoveTo(GameObject.Find("trainLine"), iTween.Hash("x", 24.64f, "time", 1.5f, "easetype", iTween.EaseType.linear, "islocal", true));
         }
         // Stopping before the belt arrives would add Drag to a flower still in motion.
         yield return new WaitForSeconds(1.5f);
@@ -133,7 +133,7 @@ public class malaDecorationScript : MonoBehaviour
         GameObject.Find("okayParticles2").GetComponent<ParticleSystem>().Play();
         GameObject.Find("fruitWashingArrow").GetComponent<tk2dButton>().enabled = true;
         GameObject.Find("fruitWashingArrow").GetComponent<SpriteRenderer>().sortingOrder = 50;
-        iTween.ScaleTo(GameObject.Find("fruitWashingArrow"), iTween.Hash("x", (1.2f), "y", (1.2f), "time", 0.8f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
+        iTween.ScaleTo(GameObject.Find("fruitWashingArrow"), iTween.Hash("x", 1.2f, "y", 1.2f, "time", 0.8f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
         workFlag = false;
     }
     IEnumerator showNextScene()

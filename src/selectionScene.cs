@@ -7,9 +7,9 @@ public class selectionScene : MonoBehaviour {
 	void Start () {
 		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TopCenter);
 		iTween.RotateTo (GameObject.Find ("title"), iTween.Hash ("z", -5, "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
-		iTween.ScaleTo (GameObject.Find ("phool1"), iTween.Hash ("x", (1.05f), "y", (1.05f), "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
-		iTween.ScaleTo (GameObject.Find ("phool2"), iTween.Hash ("x", (1.05f), "y", (1.05f), "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
-		iTween.ScaleTo (GameObject.Find ("phool3"), iTween.Hash ("x", (1.05f), "y", (1.05f), "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
+		iTween.ScaleTo (GameObject.Find ("phool1"), iTween.Hash ("x", 1.05f, "y", 1.05f, "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
+		iTween.ScaleTo (GameObject.Find ("phool2"), iTween.Hash ("x", 1.05f, "y", 1.05f, "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
+		iTween.ScaleTo (GameObject.Find ("phool3"), iTween.Hash ("x", 1.05f, "y", 1.05f, "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
 	}
 	/// <summary>
 	/// frameNumber 1, 2 and 3 choose bouquet, garland and round garland; any other value still
